@@ -1,12 +1,4 @@
 using System.Data.SqlClient;
-using TVAMS.BaseServices.BusinessContext;
-using TVAMS.BaseServices.Common;
-using TVAMS.BaseServices.Properties;
-using TVAMS.Common;
-using TVAMS.DataServices.Context;
-using TVAMS.EntityServices.DTO.DMS;
-using TVAMS.EntityServices.DTO.MediaService;
-using TVAMS.EntityServices.DTO.SYS;
 namespace TVAMS.PresentationServices.BusinessContext
 {
     /// <summary>

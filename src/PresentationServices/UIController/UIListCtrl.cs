@@ -4,8 +4,6 @@ using TVAMS.BusinessServices.UCController;
 using TVAMS.PresentationServices.ViewObjects;
 using TVAMS.DataMapper;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
-using TVAMS.PresentationServices.Forms.SearchFrms;
-using TVAMS.PresentationServices.Forms.SelectForms;
 using TVAMS.PresentationServices.Forms;
 using TVAMS.PresentationServices.Forms.DetailFrms;
 using TVAMS.Global;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using TVAMS.DataMapper;
 using System.Linq.Expressions;
 using TVAMS.UTIL;
-using TVAMS.DataMapper.Common;
 using TVAMS.BusinessServices.BusinessRuleServices;
 
 namespace TVAMS.PresentationServices.ViewObjects

@@ -1,7 +1,7 @@
 using System;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
 using System.ComponentModel;
-using TVAMS.BusinessServices;
+using BusinessRuleServices = TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.UTIL;
 
 

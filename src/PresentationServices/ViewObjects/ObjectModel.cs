@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using TVAMS.PresentationServices.Forms.SelectForms;
 using TVAMS.DataMapper;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
 

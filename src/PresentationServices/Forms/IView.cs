@@ -1,0 +1,7 @@
+namespace TVAMS.PresentationServices.Forms
+{
+    /// <summary>A screen of the program.</summary>
+    public interface IView
+    {
+    }
+}
