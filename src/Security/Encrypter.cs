@@ -7,8 +7,8 @@ namespace TVAMS.Security
 {
     class Encrypter
     {
-        private static string publicKeyFileName;
-        private static string privateKeyFileName;
+        private static string publicKeyFileName = Path.Combine(Global.Global.RefPath, "PublicKey.xml");
+        private static string privateKeyFileName = Path.Combine(Global.Global.RefPath, "PrivateKey.xml");
         private static RSACryptoServiceProvider rsa;
 
         public static String Hash(String textToHash)

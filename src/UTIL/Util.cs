@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 
 namespace TVAMS.UTIL
 {
@@ -20,7 +21,7 @@ namespace TVAMS.UTIL
         {
             helpName = Path.Combine(Global.Global.RefPath, "Help", objName + ".txt");
             if (File.Exists(helpName))
-                MessageBox.Show(File.ReadAllText(helpName), "Trợ giúp " + objName);
+                XtraMessageBox.Show(File.ReadAllText(helpName), "Trợ giúp " + objName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             return helpName;
         }
     }

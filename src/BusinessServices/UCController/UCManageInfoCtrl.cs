@@ -71,7 +71,7 @@ namespace TVAMS.BusinessServices.UCController
 
         public ObjectDTO GetByCode(string code)
         {
-            return Select(" WHERE Code = @p0", code).FirstOrDefault();
+            return Select(" WHERE Code = @p0 COLLATE NOCASE", code).FirstOrDefault();
         }
 
         /// <summary>"[Code] Name" of the record with that code; empty when there is none.</summary>
@@ -94,7 +94,7 @@ namespace TVAMS.BusinessServices.UCController
                 string code = (string)codeField.GetValue(dto, null);
                 if (string.IsNullOrEmpty(code))
                     _validationErrors.Add("Mã không được để trống");
-                else if (Database.Query("SELECT ID FROM " + _table + " WHERE Code = @p0 AND ID <> @p1", code, dto.ID).Rows.Count > 0)
+                else if (Database.Query("SELECT ID FROM " + _table + " WHERE Code = @p0 COLLATE NOCASE AND ID <> @p1", code, dto.ID).Rows.Count > 0)
                     _validationErrors.Add("Mã " + code + " đã được dùng");
                 if (_validationErrors.Count > 0)
                     return false;

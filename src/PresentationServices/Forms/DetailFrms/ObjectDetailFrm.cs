@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using TVAMS.PresentationServices.UIController;
@@ -12,6 +13,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
     public class ObjectDetailFrm : DetailFrm
     {
         internal readonly PropertyGrid Grid = new PropertyGrid();
+        private readonly List<string> _editedProperties = new List<string>();
 
         internal ObjectDetailFrm(UIDetailCtrl ctrl, string businessObject, string info)
         {
@@ -21,7 +23,11 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             Grid.Location = new Point(0, detailInfrmUserCtrl2.Bottom);
             Grid.Size = new Size(ClientSize.Width, panel1.Top - detailInfrmUserCtrl2.Bottom);
             Grid.ToolbarVisible = false;
-            Grid.PropertyValueChanged += delegate(object sender, PropertyValueChangedEventArgs e) { ChildControlsChanged(Grid, e); };
+            Grid.PropertyValueChanged += delegate(object sender, PropertyValueChangedEventArgs e)
+            {
+                _editedProperties.Add(e.ChangedItem.PropertyDescriptor.Name);
+                ChildControlsChanged(Grid, e);
+            };
             Controls.Add(Grid);
             LoadSettings();
         }
@@ -29,11 +35,22 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         protected override void DataToForm()
         {
             Grid.SelectedObject = _uIDetailCtrl.ObjModel;
+            _editedProperties.Clear();
         }
 
-        /// <summary>The grid edits ObjModel itself, so there is nothing to copy back.</summary>
+        /// <summary>
+        /// The grid edits the model it shows. When DetailFrm saves several IDs it loads each record
+        /// into ObjModel in turn, and the edited properties are copied onto it.
+        /// </summary>
         protected override void FormToData()
         {
+            if (Grid.SelectedObject == _uIDetailCtrl.ObjModel)
+                return;
+            foreach (string name in _editedProperties)
+            {
+                System.Reflection.PropertyInfo property = Grid.SelectedObject.GetType().GetProperty(name);
+                property.SetValue(_uIDetailCtrl.ObjModel, property.GetValue(Grid.SelectedObject, null), null);
+            }
         }
 
         /// <summary>Loads the record and shows the screen until it is closed.</summary>
@@ -42,6 +59,20 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             base.Display(SelectedID);
             if (_permission.CanRead && !Visible)
                 ShowDialog();
+        }
+
+        /// <summary>
+        /// DetailFrm hides instead of closing. Mono then ends ShowDialog but leaves the other windows
+        /// disabled, so they are enabled again here.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (!Visible && Modal)
+            {
+                foreach (Form form in Application.OpenForms)
+                    form.Enabled = true;
+            }
         }
     }
 }

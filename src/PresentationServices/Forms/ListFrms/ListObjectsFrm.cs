@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using TVAMS.DataMapper;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
 using TVAMS.PresentationServices.UIController;
@@ -126,7 +127,7 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
                 return;
             if (!_ctrl.Delete(SelectedID))
             {
-                MessageBox.Show(string.Join(Environment.NewLine, _ctrl.ValidationErrors), "Không xóa được");
+                XtraMessageBox.Show(string.Join(Environment.NewLine, _ctrl.ValidationErrors), "Không xóa được", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             AfterDelete();
