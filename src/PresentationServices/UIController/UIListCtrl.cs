@@ -170,7 +170,7 @@ namespace TVAMS.PresentationServices.UIController
                     }
                     xoa.Clear();
                 }
-                SelectedID = new Guid(TVAMS.BusinessServices.BusinessRuleServices.BookScheduler.NewbookSchedulerID);
+                Guid.TryParse(TVAMS.BusinessServices.BusinessRuleServices.BookScheduler.NewbookSchedulerID, out SelectedID);
                 ret = uc.GetBookscheulerList_where(filters, SelectedID.ToString());
                 _objModels.Clear();
             }
