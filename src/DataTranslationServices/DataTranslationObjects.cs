@@ -11,7 +11,6 @@ namespace TVAMS.DataTranslationServices.DataTranslationObjects
     /// <summary>Narrows a search to the records whose field contains the value.</summary>
     public class SearchFilter
     {
-        public SearchFilter() { }
         public SearchFilter(string fieldName, string value)
         {
             FieldName = fieldName;

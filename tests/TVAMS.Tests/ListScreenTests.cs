@@ -15,6 +15,11 @@ namespace TVAMS.Tests
 {
     public class ListScreenTests : TestBase
     {
+        private static ObjectModel[] Rows(Form frm)
+        {
+            return frm.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Select(r => (ObjectModel)r.Tag).ToArray();
+        }
+
         [Fact]
         public void ChannelsAreListedSearchedAndDeleted()
         {
@@ -26,17 +31,18 @@ namespace TVAMS.Tests
                 frm.Show();
                 DataGridView grid = frm.Controls.OfType<DataGridView>().Single();
                 Assert.Equal(new[] { "Mã", "Tên" }, grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
-                Assert.Equal(2, frm.Rows.Count);
+                Assert.Equal(2, Rows(frm).Length);
 
-                frm.SetFilter("Name", "trí");
+                frm.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<ComboBox>().Single().SelectedItem = "Tên";
+                frm.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<TextBox>().Single().Text = "trí";
                 frm.RunSearch();
-                Assert.Equal(htv.ID, frm.Rows.Single().GetID());
+                Assert.Equal(htv.ID, Rows(frm).Single().GetID());
 
-                frm.SetFilter("Name", "");
+                frm.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<TextBox>().Single().Text = "";
                 frm.RefreshRowData(vtv.ID);
                 Assert.Equal(vtv.ID, frm.SelectedID);
                 frm.DeleteSelected();
-                Assert.Equal(new[] { htv.ID }, frm.Rows.Select(m => m.GetID()));
+                Assert.Equal(new[] { htv.ID }, Rows(frm).Select(m => m.GetID()));
 
                 frm.RefreshRowData(htv.ID);
                 uc.Delete(htv.ID);
@@ -52,14 +58,14 @@ namespace TVAMS.Tests
             using (BookSchedulerListFrm frm = new BookSchedulerListFrm())
             {
                 frm.Show();
-                Assert.Empty(frm.Rows);
+                Assert.Empty(Rows(frm));
                 Modal<ObjectDetailFrm>(() => frm.OpenBooking(Guid.Empty), f =>
                 {
                     Edit(f, "Code", "B1");
                     Edit(f, "ContractCode", "HD01");
                     Assert.True(f.Save());
                 });
-                BookSchedulerModel added = (BookSchedulerModel)frm.Rows.Single();
+                BookSchedulerModel added = (BookSchedulerModel)Rows(frm).Single();
                 Assert.Equal("[HD01] Hợp đồng A", added.ContractCode);
 
                 Modal<ObjectDetailFrm>(() => frm.OpenBooking(added.ID), f =>
@@ -68,13 +74,13 @@ namespace TVAMS.Tests
                     Edit(f, "Name", "Sáng");
                     Assert.True(f.Save());
                 });
-                Assert.Equal("Sáng", ((BookSchedulerModel)frm.Rows.Single()).Name);
+                Assert.Equal("Sáng", ((BookSchedulerModel)Rows(frm).Single()).Name);
                 Assert.Equal("Sáng", frm.TempBookSchedulers.Single().Name);
 
                 BookScheduler.NewbookSchedulerID = "";
                 frm.RefreshRowData(added.ID);
                 frm.DeleteSelected();
-                Assert.Empty(frm.Rows);
+                Assert.Empty(Rows(frm));
                 Assert.Empty(new UCManageBookSchedulerCtrl().GetDTOList());
             }
         }

@@ -80,12 +80,6 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
         }
 
         /// <summary>The criteria typed in: the chosen column contains the value.</summary>
-        internal void SetFilter(string fieldName, string value)
-        {
-            _field.SelectedIndex = _searchFields.FindIndex(p => p.Name == fieldName);
-            _value.Text = value;
-        }
-
         protected IList<SearchFilter> Filters()
         {
             List<SearchFilter> filters = new List<SearchFilter>();
@@ -108,11 +102,6 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
                 object[] values = _ctrl.ObjType.GetProperties().Select(p => p.GetValue(model, null)).ToArray();
                 _grid.Rows[_grid.Rows.Add(values)].Tag = model;
             }
-        }
-
-        internal IList<ObjectModel> Rows
-        {
-            get { return _grid.Rows.Cast<DataGridViewRow>().Select(r => (ObjectModel)r.Tag).ToList(); }
         }
 
         internal Guid SelectedID

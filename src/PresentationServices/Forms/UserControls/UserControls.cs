@@ -49,7 +49,5 @@ namespace TVAMS.PresentationServices.Forms.UserControls
     /// <summary>One field of a detail form, as GetControlFields lists them.</summary>
     public class MyControl
     {
-        public Control Control { get; set; }
-        public string FieldName { get; set; }
     }
 }
