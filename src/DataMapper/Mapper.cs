@@ -11,6 +11,8 @@ namespace TVAMS.DataMapper
     /// </summary>
     public static class Mapper
     {
+        private const BindingFlags StaticMethods = BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy;
+
         public static ObjectModel FromDTO(ObjectDTO dto)
         {
             if (dto == null)
@@ -31,15 +33,14 @@ namespace TVAMS.DataMapper
 
         public static Type DTOType(Type modelType)
         {
-            return modelType.GetMethod("ToDTO", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).ReturnType;
+            return modelType.GetMethod("ToDTO", StaticMethods).ReturnType;
         }
 
         private static object Call(Type type, string method, object arg)
         {
             try
             {
-                return type.GetMethod(method, BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy)
-                           .Invoke(null, new object[] { arg });
+                return type.GetMethod(method, StaticMethods).Invoke(null, new object[] { arg });
             }
             catch (TargetInvocationException e)
             {

@@ -23,8 +23,8 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
         public BookSchedulerListFrm() : base(new UIBookSchedulerListCtrl(), "Lịch book")
         {
             AddButton("Thêm mới", delegate { OpenBooking(Guid.Empty); });
-            AddButton("Mở", delegate { if (SelectedID != Guid.Empty) OpenBooking(SelectedID); });
-            _grid.CellDoubleClick += delegate { if (SelectedID != Guid.Empty) OpenBooking(SelectedID); };
+            AddButton("Mở", delegate { OpenSelected(); });
+            _grid.CellDoubleClick += delegate { OpenSelected(); };
             Shown += delegate { _opened = this; };
             FormClosed += delegate { if (_opened == this) _opened = null; };
         }
@@ -39,6 +39,12 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
         {
             _ctrl.setTableForBookLich(Filters(), DeleteMarkerID);
             ShowBookings();
+        }
+
+        private void OpenSelected()
+        {
+            if (SelectedID != Guid.Empty)
+                OpenBooking(SelectedID);
         }
 
         /// <summary>Opens a booking (Guid.Empty: a new one) and then follows what it did.</summary>

@@ -23,6 +23,7 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
         private readonly FlowLayoutPanel _bar = new FlowLayoutPanel();
         private readonly ComboBox _field = new ComboBox();
         private readonly TextBox _value = new TextBox();
+        private readonly PropertyInfo[] _columns;
         private readonly List<PropertyInfo> _searchFields;
 
         public ListObjectsFrm(UIListCtrl ctrl, string title)
@@ -38,12 +39,13 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
             _grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             _grid.MultiSelect = false;
             _grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            foreach (PropertyInfo p in ctrl.ObjType.GetProperties())
+            _columns = ctrl.ObjType.GetProperties();
+            foreach (PropertyInfo p in _columns)
                 _grid.Columns.Add(p.Name, Header(p));
             _grid.Columns["ID"].Visible = false;
 
             Type dtoType = Mapper.DTOType(ctrl.ObjType);
-            _searchFields = ctrl.ObjType.GetProperties().Where(p => dtoType.GetProperty(p.Name) != null && p.Name != "ID").ToList();
+            _searchFields = _columns.Where(p => dtoType.GetProperty(p.Name) != null && p.Name != "ID").ToList();
             _field.DropDownStyle = ComboBoxStyle.DropDownList;
             _field.Items.AddRange(_searchFields.Select(p => (object)Header(p)).ToArray());
             if (_field.Items.Count > 0)
@@ -99,7 +101,7 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
             _grid.Rows.Clear();
             foreach (ObjectModel model in models)
             {
-                object[] values = _ctrl.ObjType.GetProperties().Select(p => p.GetValue(model, null)).ToArray();
+                object[] values = _columns.Select(p => p.GetValue(model, null)).ToArray();
                 _grid.Rows[_grid.Rows.Add(values)].Tag = model;
             }
         }
