@@ -114,6 +114,7 @@ namespace TVAMS.Tests
             Assert.Equal(new[] { "A:chung", "B:chung" }, uc.GetDTOList().Cast<ContractTypeDTO>().Select(d => d.Code + ":" + d.Description));
             Assert.Equal("[B] Hai", frm.SearchObjCode("b"));
             Assert.Equal("", frm.SearchObjCode("C"));
+            Assert.Equal("[A] Một", ContractTypeFrm().SearchObjCode("a"));
         }
 
         [Fact]

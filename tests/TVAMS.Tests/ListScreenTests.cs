@@ -64,6 +64,8 @@ namespace TVAMS.Tests
                     Edit(f, "Code", "B1");
                     Edit(f, "ContractCode", "HD01");
                     Assert.True(f.Save());
+                    Assert.Equal(f.ObjID, Rows(frm).Single().GetID());
+                    Assert.Equal(f.ObjID, frm.SelectedID);
                 });
                 BookSchedulerModel added = (BookSchedulerModel)Rows(frm).Single();
                 Assert.Equal("[HD01] Hợp đồng A", added.ContractCode);

@@ -20,6 +20,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             _uIDetailCtrl = ctrl;
             BusinessObject = businessObject;
             Info = info;
+            _objIdentify = "Code";
             Grid.Location = new Point(0, detailInfrmUserCtrl2.Bottom);
             Grid.Size = new Size(ClientSize.Width, panel1.Top - detailInfrmUserCtrl2.Bottom);
             Grid.ToolbarVisible = false;

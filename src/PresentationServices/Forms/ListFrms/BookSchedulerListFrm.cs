@@ -47,11 +47,15 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
                 OpenBooking(SelectedID);
         }
 
-        /// <summary>Opens a booking (Guid.Empty: a new one) and then follows what it did.</summary>
+        /// <summary>
+        /// Opens a booking (Guid.Empty: a new one); each save reloads this list, and after the
+        /// screen closes the list follows what it did.
+        /// </summary>
         internal void OpenBooking(Guid id)
         {
             ObjectDetailFrm frm = new ObjectDetailFrm(new UIBookSchedulerCtrl(), "BookScheduler", "lịch book");
             frm.SetSelectedID = id;
+            frm.ListFrm = this;
             frm.TempFilter = Filters();
             frm.TempBookSchedulers = TempBookSchedulers;
             frm.Display(id);
