@@ -81,6 +81,10 @@ namespace TVAMS.Tests
                 Assert.False(f.Save());
                 Assert.Contains("trống", Messages.Last());
                 Assert.True(Find(f, "simpleButton_Save").Enabled);
+                Answer = DialogResult.Yes;
+                f.Close();
+                Assert.True(f.Visible);
+                Answer = DialogResult.No;
             });
         }
 

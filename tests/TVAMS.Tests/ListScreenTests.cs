@@ -84,6 +84,18 @@ namespace TVAMS.Tests
                 frm.DeleteSelected();
                 Assert.Empty(Rows(frm));
                 Assert.Empty(new UCManageBookSchedulerCtrl().GetDTOList());
+
+                // A new booking that misses the list's filter leaves the bookings it matches listed;
+                // one opened under a filter typed but not searched stays listed.
+                Modal<ObjectDetailFrm>(() => frm.OpenBooking(Guid.Empty), f => { Edit(f, "Code", "B2"); Edit(f, "ContractCode", "HD01"); f.Save(); });
+                Guid b2 = Rows(frm).Single().GetID();
+                TextBox filter = frm.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<TextBox>().Single();
+                filter.Text = "B2";
+                Modal<ObjectDetailFrm>(() => frm.OpenBooking(Guid.Empty), f => { Edit(f, "Code", "B3"); Edit(f, "ContractCode", "HD01"); f.Save(); });
+                Assert.Equal(b2, Rows(frm).Single().GetID());
+                filter.Text = "ZZ";
+                Modal<ObjectDetailFrm>(() => frm.OpenBooking(b2), f => { });
+                Assert.Equal(b2, Rows(frm).Single().GetID());
             }
         }
 

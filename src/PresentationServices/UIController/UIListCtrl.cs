@@ -144,7 +144,8 @@ namespace TVAMS.PresentationServices.UIController
                     useBookList = false;
                 }
 
-                _objModels.Clear();
+                if (useBookList)
+                    _objModels.Clear();
 
                 DetailFrm.NewbookSchedulerID.Add(SelectedID);
             }
@@ -184,7 +185,8 @@ namespace TVAMS.PresentationServices.UIController
                     TVAMS.PresentationServices.ViewObjects.BookSchedulerModel model = (TVAMS.PresentationServices.ViewObjects.BookSchedulerModel)temp;
                     if (model.ID.ToString() == SelectedID.ToString())
                     {
-                        listBookLich[i] = ret[0];
+                        if (ret.Count > 0)
+                            listBookLich[i] = ret[0];
                         break;
                     }
                 }

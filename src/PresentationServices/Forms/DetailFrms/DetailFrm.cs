@@ -122,7 +122,8 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
 
         public int NewRowsCount { get { return this._uIDetailCtrl.NewRowCount; } }
         /// <summary>
-        /// An empty code shows the "new record" placeholder in the header.
+        /// An empty code shows the "new record" placeholder in the header, or the multi-select
+        /// label while several IDs are edited together.
         /// </summary>
         public string Code
         {
@@ -132,7 +133,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
                 _code = value;
                 if (string.IsNullOrEmpty(value))
                 {
-                    this.detailInfrmUserCtrl2.Code = "[Thêm mới]";
+                    this.detailInfrmUserCtrl2.Code = IDs != null && IDs.Count > 1 ? "[Chọn nhiều]" : "[Thêm mới]";
                 }
                 else
                 {
@@ -304,7 +305,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             if (!_permission.CanRead)
             {
                 this.Close();
-                XtraMessageBox.Show(string.Format("Bạn không có quyền xem thông tin chi tiết của {0}", _info, MessageBoxButtons.OK, MessageBoxIcon.Information));
+                XtraMessageBox.Show(string.Format("Bạn không có quyền xem thông tin chi tiết của {0}", _info), "Chi tiết " + _info, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {
@@ -401,9 +402,8 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
 
         /// <summary>
         /// Permission is checked against create or update depending on ISNew. With several IDs,
-        /// each one is loaded into ObjID and saved in turn, and a failure only shows an error
-        /// before the loop continues. The final save below then runs on whatever ObjID is current
-        /// at that point.
+        /// each one is loaded into ObjID and saved in turn; a failure shows an error and stops the
+        /// save. The final save below then runs on whatever ObjID is current at that point.
         /// </summary>
         protected bool SaveThisDetail()
         {
@@ -423,6 +423,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
                         XtraMessageBox.Show(_uIDetailCtrl.ErrorsMsg, "Lỗi khi lưu " + Info + " " + Code, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         simpleButton_Save.Enabled = true;
                         this._boundData = true;
+                        return false;
                     }
                 }
             }
@@ -525,9 +526,8 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         }
         /// <summary>
         /// Closing never really closes this window: e.Cancel is always set to true at the end and
-        /// the form is hidden, so the same instance can be shown again. The save prompt's answer
-        /// therefore only decides whether Save runs. LoadGridview runs on every close attempt,
-        /// including a cancelled one.
+        /// the form is hidden, so the same instance can be shown again. Cancel at the save prompt,
+        /// or a save that fails, keeps it shown; otherwise LoadGridview runs and the form is hidden.
         /// </summary>
         private void DetailFrm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -539,7 +539,11 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
                 {
                     case DialogResult.Yes:
 
-                        this.Save();
+                        if (!this.Save())
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
 
                         break;
                     case DialogResult.No:
@@ -547,7 +551,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
                         break;
                     case DialogResult.Cancel:
                         e.Cancel = true;
-                        break;
+                        return;
 
                 }
             }
@@ -639,7 +643,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             if (!_permission.CanRead)
             {
                 this.Close();
-                XtraMessageBox.Show(string.Format("Bạn không có quyền xem thông tin chi tiết của {0}", _info, MessageBoxButtons.OK, MessageBoxIcon.Information));
+                XtraMessageBox.Show(string.Format("Bạn không có quyền xem thông tin chi tiết của {0}", _info), "Chi tiết " + _info, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {
