@@ -129,11 +129,11 @@ namespace TVAMS.Tests
             Assert.False(SecurityManager.IsAdminAuthorizated());
             ContractTypeFrm().Display(Guid.Empty);
             Assert.Equal("Bạn không có quyền xem thông tin chi tiết của Loại hợp đồng", Messages.Single());
-            SystemCommand(ContractTypeFrm(), DetailFrm.MYMENU1);
+            SystemCommand(ContractTypeFrm(), DetailFrm.AUTHORIZATION_MENU_ID);
             Assert.Contains("không có quyền phân quyền", Messages.Last());
 
             SecurityManager.UserName = "admin";
-            Modal<AuthorizationFrm>(() => SystemCommand(ContractTypeFrm(), DetailFrm.MYMENU1), f =>
+            Modal<AuthorizationFrm>(() => SystemCommand(ContractTypeFrm(), DetailFrm.AUTHORIZATION_MENU_ID), f =>
             {
                 DataGridView grid = f.Controls.OfType<DataGridView>().Single();
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "khach");
@@ -157,7 +157,7 @@ namespace TVAMS.Tests
                 f.Save();
                 Edit(f, "Name", "Thường");
                 f.Save();
-                Modal<AuditObjectListFrm>(() => SystemCommand(f, DetailFrm.MUMENU2), audit =>
+                Modal<AuditObjectListFrm>(() => SystemCommand(f, DetailFrm.AUDIT_MENU_ID), audit =>
                 {
                     DataTable rows = (DataTable)audit.Controls.OfType<DataGridView>().Single().DataSource;
                     Assert.Equal(new[] { "admin Thêm", "admin Sửa" }, rows.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]));

@@ -180,8 +180,8 @@ namespace TVAMS.Tests
             Assert.True(uc.Save(a));
             Assert.Equal(b.ID.ToString(), BookScheduler.NewbookSchedulerID);
 
-            Assert.Equal("B2", ((BookSchedulerDTO)uc.GetBookscheulerList_where(new List<SearchFilter>(), b.ID.ToString()).Single()).Code);
-            Assert.Empty(uc.GetBookscheulerList_where(new List<SearchFilter> { new SearchFilter("Name", "Sáng") }, b.ID.ToString()));
+            Assert.Equal("B2", ((BookSchedulerDTO)uc.GetBookSchedulerList_where(new List<SearchFilter>(), b.ID.ToString()).Single()).Code);
+            Assert.Empty(uc.GetBookSchedulerList_where(new List<SearchFilter> { new SearchFilter("Name", "Sáng") }, b.ID.ToString()));
             Assert.Equal("[B1] Sáng", uc.GetFullCode("b1"));
             Assert.Equal("", uc.GetFullCode("B9"));
 

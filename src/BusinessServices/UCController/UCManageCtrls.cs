@@ -88,7 +88,7 @@ namespace TVAMS.BusinessServices.UCController
         }
 
         /// <summary>The bookings that match the filters and have that ID.</summary>
-        public IList<ObjectDTO> GetBookscheulerList_where(IList<SearchFilter> filters, string id)
+        public IList<ObjectDTO> GetBookSchedulerList_where(IList<SearchFilter> filters, string id)
         {
             return Search(filters).Where(dto => dto.ID.ToString() == id).ToList();
         }

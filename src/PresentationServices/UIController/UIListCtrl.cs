@@ -110,7 +110,7 @@ namespace TVAMS.PresentationServices.UIController
             if (SelectedID == Guid.Empty && BookScheduler.NewbookSchedulerID != "")
             {
                 SelectedID = new Guid(TVAMS.BusinessServices.BusinessRuleServices.BookScheduler.NewbookSchedulerID);
-                ret = uc.GetBookscheulerList_where(filters, SelectedID.ToString());
+                ret = uc.GetBookSchedulerList_where(filters, SelectedID.ToString());
                 bool notFound = true;
                 if (ret.Count > 0)
                 {
@@ -172,12 +172,12 @@ namespace TVAMS.PresentationServices.UIController
                     xoa.Clear();
                 }
                 Guid.TryParse(TVAMS.BusinessServices.BusinessRuleServices.BookScheduler.NewbookSchedulerID, out SelectedID);
-                ret = uc.GetBookscheulerList_where(filters, SelectedID.ToString());
+                ret = uc.GetBookSchedulerList_where(filters, SelectedID.ToString());
                 _objModels.Clear();
             }
             else if (SelectedID != Guid.Empty)
             {
-                ret = uc.GetBookscheulerList_where(filters, SelectedID.ToString());
+                ret = uc.GetBookSchedulerList_where(filters, SelectedID.ToString());
                 for (int i = 0; i < listBookLich.Count; i++)
                 {
                     TVAMS.PresentationServices.ViewObjects.ObjectModel temp = null;

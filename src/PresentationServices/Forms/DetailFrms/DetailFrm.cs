@@ -38,8 +38,8 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
 
         public const int WM_SYSCOMMAND = 0x112;
         public const int MF_BYPOSITION = 0x0400;
-        public const int MYMENU1 = 1000;
-        public const int MUMENU2 = 1001;
+        public const int AUTHORIZATION_MENU_ID = 1000;
+        public const int AUDIT_MENU_ID = 1001;
         public System.Guid SetSelectedID = new System.Guid();
 
         public IList<SearchFilter> TempFilter = new List<SearchFilter>();
@@ -68,7 +68,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
                 {
                     // Only an administrator may open the authorization screen for this form's
                     // BusinessObject. Anyone else gets an information box instead.
-                    case MYMENU1:
+                    case AUTHORIZATION_MENU_ID:
                         if (SecurityManager.IsAdminAuthorizated())
                         {
                             AuthorizationFrm frmAut = new AuthorizationFrm();
@@ -82,7 +82,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
                                                 MessageBoxIcon.Information);
                         }
                         return;
-                    case MUMENU2:
+                    case AUDIT_MENU_ID:
                         ShowAudit();
                         return;
 
@@ -479,7 +479,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
                             // Reloads only this booking from the server, filtered by the same
                             // TempFilter the list uses. An empty result leaves the cached row
                             // unchanged.
-                            IlistDTO = GetBookscheulerList_where(TempFilter, NewbookSchedulerID[i].ToString());
+                            IlistDTO = GetBookSchedulerList_where(TempFilter, NewbookSchedulerID[i].ToString());
                             if (IlistDTO.Count > 0)
                             {
 
@@ -519,10 +519,10 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         }
         protected IList<ObjectDTO> IlistDTO = new List<ObjectDTO>();
 
-        private IList<ObjectDTO> GetBookscheulerList_where(IList<SearchFilter> filters, string id)
+        private IList<ObjectDTO> GetBookSchedulerList_where(IList<SearchFilter> filters, string id)
         {
 
-            return _uCCtrl.GetBookscheulerList_where(filters, id);
+            return _uCCtrl.GetBookSchedulerList_where(filters, id);
         }
         /// <summary>
         /// Closing never really closes this window: e.Cancel is always set to true at the end and
@@ -802,8 +802,8 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         private void DetailFrm_Load(object sender, EventArgs e)
         {
             IntPtr hWndMyForm = GetSystemMenu(this.Handle, false);
-            InsertMenu(hWndMyForm, 5, MF_BYPOSITION, MYMENU1, string.Format("Phân quyền cho form {0}", _info));
-            InsertMenu(hWndMyForm, 6, MF_BYPOSITION, MUMENU2, "Xem audit");
+            InsertMenu(hWndMyForm, 5, MF_BYPOSITION, AUTHORIZATION_MENU_ID, string.Format("Phân quyền cho form {0}", _info));
+            InsertMenu(hWndMyForm, 6, MF_BYPOSITION, AUDIT_MENU_ID, "Xem audit");
             detailInfrmUserCtrl2.Controls.Add(simpleButton_Add);
             detailInfrmUserCtrl2.Controls.Add(simpleButton_Save);             
             detailInfrmUserCtrl2.Controls.Add(simpleButton_Del);
