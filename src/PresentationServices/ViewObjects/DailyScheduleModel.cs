@@ -103,10 +103,9 @@ namespace TVAMS.PresentationServices.ViewObjects
                 dto.ChanelID = chanel.ID;
             }
             dto.Date = model.Date;
-            // Reads the label's leading digit back as the code: '2' is char 50, and 50 - 48 = 2.
-            // Each label must start with its own index as a single digit, and an empty Status
-            // throws.
-            dto.Status = model.Status[0] - 48;
+            // Reads the label's leading digit back as the code. Each label must start with its own
+            // index as a single digit, and an empty Status throws.
+            dto.Status = model.Status[0] - '0';
 
             dto.Description = model.Description;
             dto.TotalSpot = model.TotalSpot;
