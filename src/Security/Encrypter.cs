@@ -16,7 +16,7 @@ namespace TVAMS.Security
             MD5 md5Hasher = new MD5CryptoServiceProvider();
 
             //Lưu dữ liệu text vào mảng Byte.
-            Byte[] dataToHash = System.Text.UTF8Encoding.UTF8.GetBytes(textToHash);
+            Byte[] dataToHash = Encoding.UTF8.GetBytes(textToHash);
 
             //Băm mã nguồn.
             Byte[] hashedData = md5Hasher.ComputeHash(dataToHash);
@@ -43,7 +43,7 @@ namespace TVAMS.Security
             rsa.FromXmlString(key);
             sr.Close();
             Byte[] decryptedDataArray = rsa.Decrypt(encryptedDataArray, false);
-            return System.Text.Encoding.UTF8.GetString(decryptedDataArray);
+            return Encoding.UTF8.GetString(decryptedDataArray);
         }
     }
 }

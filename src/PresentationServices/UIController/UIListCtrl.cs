@@ -82,7 +82,7 @@ namespace TVAMS.PresentationServices.UIController
             }
         }
 
-        public System.Collections.Generic.IList<string> ValidationErrors
+        public IList<string> ValidationErrors
         {
             get
             {
@@ -109,18 +109,15 @@ namespace TVAMS.PresentationServices.UIController
 
             if (SelectedID == Guid.Empty && BookScheduler.NewbookSchedulerID != "")
             {
-                SelectedID = new Guid(TVAMS.BusinessServices.BusinessRuleServices.BookScheduler.NewbookSchedulerID);
+                SelectedID = new Guid(BookScheduler.NewbookSchedulerID);
                 ret = uc.GetBookSchedulerList_where(filters, SelectedID.ToString());
                 bool notFound = true;
                 if (ret.Count > 0)
                 {
                     for (int i = 0; i < listBookLich.Count; i++)
                     {
-                        ObjectModel temp = null;
-                        temp = TVAMS.DataMapper.Mapper.FromDTO(listBookLich[i]);
-                        BookSchedulerModel model = (BookSchedulerModel)temp;
-                        Guid modelID = model.ID;
-                        if (modelID.ToString() == SelectedID.ToString())
+                        BookSchedulerModel model = (BookSchedulerModel)Mapper.FromDTO(listBookLich[i]);
+                        if (model.ID == SelectedID)
                         {
                             listBookLich[i] = ret[0];
                             notFound = false;
@@ -158,11 +155,8 @@ namespace TVAMS.PresentationServices.UIController
                     {
                         for (int j = 0; j < listBookLich.Count; j++)
                         {
-                            TVAMS.PresentationServices.ViewObjects.ObjectModel temp = null;
-                            temp = TVAMS.DataMapper.Mapper.FromDTO(listBookLich[j]);
-                            TVAMS.PresentationServices.ViewObjects.BookSchedulerModel model = (TVAMS.PresentationServices.ViewObjects.BookSchedulerModel)temp;
-                            Guid modelID = model.ID;
-                            if (modelID.ToString() == xoa[i].ToString())
+                            BookSchedulerModel model = (BookSchedulerModel)Mapper.FromDTO(listBookLich[j]);
+                            if (model.ID == xoa[i])
                             {
                                 listBookLich.RemoveAt(j);
                                 break;
@@ -171,7 +165,7 @@ namespace TVAMS.PresentationServices.UIController
                     }
                     xoa.Clear();
                 }
-                Guid.TryParse(TVAMS.BusinessServices.BusinessRuleServices.BookScheduler.NewbookSchedulerID, out SelectedID);
+                Guid.TryParse(BookScheduler.NewbookSchedulerID, out SelectedID);
                 ret = uc.GetBookSchedulerList_where(filters, SelectedID.ToString());
                 _objModels.Clear();
             }
@@ -180,10 +174,8 @@ namespace TVAMS.PresentationServices.UIController
                 ret = uc.GetBookSchedulerList_where(filters, SelectedID.ToString());
                 for (int i = 0; i < listBookLich.Count; i++)
                 {
-                    TVAMS.PresentationServices.ViewObjects.ObjectModel temp = null;
-                    temp = TVAMS.DataMapper.Mapper.FromDTO(listBookLich[i]);
-                    TVAMS.PresentationServices.ViewObjects.BookSchedulerModel model = (TVAMS.PresentationServices.ViewObjects.BookSchedulerModel)temp;
-                    if (model.ID.ToString() == SelectedID.ToString())
+                    BookSchedulerModel model = (BookSchedulerModel)Mapper.FromDTO(listBookLich[i]);
+                    if (model.ID == SelectedID)
                     {
                         if (ret.Count > 0)
                             listBookLich[i] = ret[0];

@@ -70,7 +70,7 @@ namespace TVAMS.PresentationServices.ViewObjects
 
             dto.ID = model.ID;
             // Code is normalised with StandardString before it is stored.
-            dto.Code = TVAMS.UTIL.Util.StandardString(model.Code);
+            dto.Code = Util.StandardString(model.Code);
             dto.Name = model.Name;
 
             ContractSectionDTO section = ContractSection.GetContractSectionByCode(ObjectModel.GetCodeFrom(model.ContractSectionCode));

@@ -52,9 +52,6 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         private static extern bool InsertMenu(IntPtr hMenu, int wPosition, int wFlags, int wIDNewItem, string lpNewItem);
 
 
-        protected IList<ObjectModel> _objModels = new List<ObjectModel>();
-
-
         /// <summary>
         /// Handles the two items that DetailFrm_Load adds to the window's system menu. Both cases
         /// return without calling base, so Windows never sees these command IDs. Every other
@@ -323,11 +320,9 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
                 _objIdentify = "Code";
             }
 
-            string _objCode = GetValueOfProperty(this._objIdentify);
-            this.Code = _objCode;
+            this.Code = GetValueOfProperty(this._objIdentify);
 
-            string _objName = GetValueOfProperty("Name");
-            this._objName = _objName;
+            this._objName = GetValueOfProperty("Name");
 
 
         }
@@ -345,9 +340,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             PropertyInfo proInfo = _uIDetailCtrl.ObjModel.GetType().GetProperty(proName);
             if (proInfo != null)
             {
-                string _objCode = proInfo.GetValue(_uIDetailCtrl.ObjModel, null).ToString();
-                return _objCode;
-
+                return proInfo.GetValue(_uIDetailCtrl.ObjModel, null).ToString();
             }
 
             return null;
@@ -483,22 +476,13 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
                             if (IlistDTO.Count > 0)
                             {
 
-                                // _objModels is used only as a one-item scratch list here. It is
-                                // cleared at once, so index 0 is always the freshly mapped
-                                // booking.
-                                _objModels.Add(DataMapper.Mapper.FromDTO(IlistDTO[0]));
-                                TempBookSchedulers[j] = (BookSchedulerModel)_objModels[0];
-                                _objModels.Clear();
+                                TempBookSchedulers[j] = (BookSchedulerModel)DataMapper.Mapper.FromDTO(IlistDTO[0]);
                                 // Also replaces the matching DTO in the shared
-                                // UIListCtrl.listBookLich cache. IDs are compared as strings, and
-                                // the loop stops at the first match.
+                                // UIListCtrl.listBookLich cache; the loop stops at the first match.
                                 for(int n = 0; n < UIListCtrl.listBookLich.Count; n++)
                                 {
-                                   ObjectModel o = null;
-                                   o =  DataMapper.Mapper.FromDTO(UIListCtrl.listBookLich[n]);
-                                   BookSchedulerModel temp = (BookSchedulerModel)o;
-                                   Guid tempid = temp.ID;
-                                   if(tempid.ToString() == NewbookSchedulerID[i].ToString())
+                                   BookSchedulerModel temp = (BookSchedulerModel)DataMapper.Mapper.FromDTO(UIListCtrl.listBookLich[n]);
+                                   if(temp.ID == NewbookSchedulerID[i])
                                    {
                                        UIListCtrl.listBookLich[n] = IlistDTO[0];
                                        break;
@@ -789,7 +773,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         {
             this._uIDetailCtrl.ObjCode = str;
             if (this._uIDetailCtrl.ObjModel != null)
-                return TVAMS.PresentationServices.ViewObjects.ObjectModel.ToCode(GetValueOfProperty(this._objIdentify), GetValueOfProperty("Name"));
+                return ObjectModel.ToCode(GetValueOfProperty(this._objIdentify), GetValueOfProperty("Name"));
             else
                 return "";
         }
