@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
+using TVAMS.UTIL;
 
 namespace TVAMS.PresentationServices.ViewObjects
 {
@@ -51,7 +52,7 @@ namespace TVAMS.PresentationServices.ViewObjects
         {
             BookSchedulerDTO dto = new BookSchedulerDTO();
             dto.ID = model.ID;
-            dto.Code = TVAMS.UTIL.Util.StandardString(model.Code);
+            dto.Code = Util.StandardString(model.Code);
             dto.Name = model.Name;
             ContractDTO contract = Contract.GetContractByCode(GetCodeFrom(model.ContractCode));
             if (contract != null)

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
+using TVAMS.UTIL;
 
 namespace TVAMS.PresentationServices.ViewObjects
 {
@@ -40,7 +41,7 @@ namespace TVAMS.PresentationServices.ViewObjects
         {
             TDTO dto = new TDTO();
             dto.ID = model.ID;
-            dto.Code = TVAMS.UTIL.Util.StandardString(model.Code);
+            dto.Code = Util.StandardString(model.Code);
             dto.Name = model.Name;
             return dto;
         }
